@@ -31,7 +31,7 @@ GoogleIABManager.queryInventorySucceededEvent += queryInventorySucceededEvent;
 GoogleIABManager.queryInventoryFailedEvent += queryInventoryFailedEvent;
 onTimeclick = false;
 var skus = new string[] { applicationName + ".noads" , applicationName + ".10k" , applicationName + ".20k", applicationName + ".30k",applicationName+".75k",applicationName+".125k", applicationName+".200k",applicationName+".25keys",applicationName+".50keys"};
-
+GoogleIAB.queryInventory( skus );
 		
     }
 void checkLocks()
@@ -287,7 +287,7 @@ void checkLocks()
 				{
 					if(onTimeclick == false)
 					{
-						Debug.Log("Btn Click8");
+						Debug.Log("Btn Click9");
 						GoogleIAB.purchaseProduct("com.daldalor.runkimrun.50keys","payload that gets stored and returned");
 						onTimeclick = true;
 					}

@@ -155,8 +155,8 @@ void LoadAchiv(){
 	 ShareToFacebook("https://play.google.com/store/apps/details?id=com.daldalor.runkimrun",
 		 "Run Kim Run",
 		  "Play the Best running game..",
-		   "https://files.example/htmlfiles/images/icons/runkimrun.jpg",
 		   "https://play.google.com/store/apps/details?id=com.daldalor.runkimrun",
+		   "https://files.example/htmlfiles/images/icons/runkimrun.jpg",
 		   "https://www.facebook.com/");
 		}
 		

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Facebook;
 using Prime31;
 
 
@@ -49,7 +48,7 @@ public class MultiSetup : MonoBehaviourGUI
 		MenuPage.isSinglePlayer = true;
 		Loading.levelName = "LevelSelection";        
 		Invoke("LoadLevelwithDealy", .5f);
-		print("this is back button");
+		print("this is missions button");
 	}
 	
 	

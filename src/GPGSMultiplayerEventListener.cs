@@ -1,0 +1,3 @@
+public class GPGSMultiplayerEventListener {
+	public static bool alreadyCheckingInvitation;
+}

@@ -1,0 +1,3 @@
+public class GSConfig {
+	public const string LB_1 = "YOUR_LEADERBOARD_ID";
+}

@@ -1,0 +1,3 @@
+public class MenuPage {
+	public static bool isSinglePlayer;
+}

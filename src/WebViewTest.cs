@@ -1,0 +1,4 @@
+public class WebViewTest {
+	// True while the more-games view is on screen.
+	public static bool ismoreGamesShowing;
+}

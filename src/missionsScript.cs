@@ -1,0 +1,3 @@
+public class missionsScript {
+	public static bool missionsEnabled;
+}
