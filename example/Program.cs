@@ -149,8 +149,9 @@ public static class Host
 		if (scene == "LoadingScene") Obj("Loading").AddComponent<Loading>();
 		if (scene == "Game")
 		{
-			Obj("player", new Rect(0, 0, 200, 200)).AddComponent<ObjTrigger>();
-			Find("player").GetComponent<Collider>().isTrigger = true;
+			var player = Obj("player", new Rect(0, 0, 200, 200));
+			player.AddComponent<ObjTrigger>();
+			player.GetComponent<Collider>().isTrigger = true;
 			foreach (var tag in new[] { "flower1", "flower2", "rock" })
 			{
 				var g = Obj(tag, new Rect(300, 0, 100, 100));

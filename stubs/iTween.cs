@@ -8,8 +8,6 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	static int made;
-	int order;
 	string kind;
 	Hashtable args;
 	float elapsed;
@@ -33,7 +31,6 @@ public class iTween : MonoBehaviour
 		var t = target.AddComponent<iTween>();
 		t.kind = kind;
 		t.args = args;
-		t.order = ++made;
 	}
 
 	float Number(string key, float value) { return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : value; }
@@ -65,7 +62,7 @@ public class iTween : MonoBehaviour
 		if (!running)
 		{
 			running = true;
-			foreach (var other in gameObject.components.OfType<iTween>().Where(o => o.kind == kind && o.order < order).ToArray())
+			foreach (var other in gameObject.components.OfType<iTween>().TakeWhile(o => o != this).Where(o => o.kind == kind).ToArray())
 				Destroy(other);
 			from = Read();
 		}
