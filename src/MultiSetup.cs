@@ -101,7 +101,7 @@ public class MultiSetup : MonoBehaviourGUI
 		
 	}
 	
-	if(hit.transform.name == "quickRun"){
+	if(hit.transform.name == "quickRun" && !PopupManager.mee.blurBoard.activeInHierarchy){
 			MenuPage.isSinglePlayer = false;
 		myWorkIs = "quickRun";
 		if(!PlayGameServices.isSignedIn()){
@@ -119,7 +119,7 @@ public class MultiSetup : MonoBehaviourGUI
 	
 	
 	
-	if(hit.transform.name == "singlePlayer"){
+	if(hit.transform.name == "singlePlayer" && !PopupManager.mee.blurBoard.activeInHierarchy){
 			MenuPage.isSinglePlayer = true;
 			missionsScript.missionsEnabled = false;
 		Invoke("_gotoCharSel",.5f);

@@ -204,6 +204,8 @@ public class JobTests
 		Assert.True(PopupManager.mee.blurBoard.activeSelf);
 		Host.Tap("back");
 		Host.Tap("runWithFriends");
+		Host.Tap("quickRun");
+		Host.Tap("singlePlayer");
 		Host.Wait(0.5f);
 		Assert.Equal("MultiSetup", Application.loadedLevelName);
 		Assert.Equal(0, Count("analytics pages / MultiPlayer Race With 2 /  / -1"));
