@@ -89,7 +89,7 @@ public float ScreenHeight;
 		AllBtnsInvisible();
 
 	}
-	void AllBtntsVisible(){
+	void AllBtnsVisible(){
 		fbConnect.enabled = true;
 		settingBtn.enabled = true;
 		achBtn.enabled = true;
@@ -118,7 +118,7 @@ void UiTween(){
 		iTween.ScaleTo(playBtn.gameObject, iTween.Hash("x",0.001f,"y",0.001f,"z",0.001f, "time",0.8,"delay",1, "easetype","easeOutElastic"));
 		
 	// The other buttons appear at 1.6 s, 0.1 s after their tweens start at 1.5 s.
-	Invoke("AllBtntsVisible",1.6f);
+	Invoke("AllBtnsVisible",1.6f);
 		iTween.ScaleTo(settingBtn.gameObject, iTween.Hash("x",0.001f,"y",0.001f,"z",0.001f, "time",1,"delay",1.5, "easetype","easeOutElastic"));
 		iTween.ScaleTo(lbBtn.gameObject, iTween.Hash("x",0.001f,"y",0.001f,"z",0.001f, "time",1,"delay",1.5, "easetype","easeOutElastic"));
 		iTween.ScaleTo(achBtn.gameObject, iTween.Hash("x",0.001f,"y",0.001f,"z",0.001f, "time",1,"delay",1.5, "easetype","easeOutElastic"));

@@ -40,14 +40,14 @@ public class MultiSetup : MonoBehaviourGUI
 	if(hit.transform.name == "back" && !PopupManager.mee.blurBoard.activeInHierarchy){
 		// The target level name is set before the delayed load of LoadingScene.
 		Loading.levelName = "Menu";        
-		Invoke("LoadLevelwithDealy", .5f);
+		Invoke("LoadLevelWithDelay", .5f);
 		print("this is back button");
 	}
 	if(hit.transform.name == "missions" && !PopupManager.mee.blurBoard.activeInHierarchy){
 		missionsScript.missionsEnabled = true;
 		MenuPage.isSinglePlayer = true;
 		Loading.levelName = "LevelSelection";        
-		Invoke("LoadLevelwithDealy", .5f);
+		Invoke("LoadLevelWithDelay", .5f);
 		print("this is missions button");
 	}
 	
@@ -141,7 +141,7 @@ public static void runwithFrndsFun(){
 	
 }
 
-void LoadLevelwithDealy(){
+void LoadLevelWithDelay(){
 Application.LoadLevel("LoadingScene");
 }
 void _gotoCharSel(){
