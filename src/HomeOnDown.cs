@@ -1,9 +1,6 @@
 using UnityEngine;
 
 public class HomeOnDown : MonoBehaviour {
-	public HomeOnDown ()
-	{
-	}
 	private void Start () {
 	
 	}
